@@ -50,4 +50,14 @@ public class PatcherTests
         Assert.Equal(holder.rotation * Quaternion.Euler(new(-105, 0, 0)), shotgun.transform.rotation);
         Assert.Equal(holder.position, flashlight.transform.position);
     }
+
+    [Fact]
+    public void HolsteredWeaponShowsUnlessHidden()
+    {
+        Assert.True(Holster(localPlayer, "Shotgun", 4).meshesEnabled);
+        Assert.False(Holster(localPlayer, "Flashlight", 1).meshesEnabled);
+        ConfigSettings.hideWeaponMeshHolstered.Value = true;
+        Assert.False(Holster(localPlayer, "Shotgun", 4).meshesEnabled);
+        ConfigSettings.hideWeaponMeshHolstered.Value = false;
+    }
 }

@@ -89,7 +89,10 @@ internal static class Patcher
     [HarmonyPatch(typeof(GrabbableObject), "EnableItemMeshes"), HarmonyPrefix]
     public static void OnEnableItemMeshes(ref bool enable, GrabbableObject __instance)
     {
-
+        if (__instance.isPocketed && __instance == GetReservedWeapon(__instance.playerHeldBy))
+        {
+            enable = !ConfigSettings.hideWeaponMeshHolstered.Value;
+        }
     }
 
     #endregion
