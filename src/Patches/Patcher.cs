@@ -74,7 +74,7 @@ internal static class Patcher
         {
             var parentTransform = __instance.parentObject.transform;
             // Tilts the item -105 degrees about the holder's X axis so it hangs at the waist.
-            __instance.transform.rotation = __instance.parentObject.transform.rotation * Quaternion.Euler(playerWaistRotationOffset);
+            __instance.transform.rotation = parentTransform.rotation * Quaternion.Euler(playerWaistRotationOffset);
             // The offset is rotated into the holder's frame, so the waist position follows the
             // player's facing.
             __instance.transform.position = parentTransform.position + parentTransform.rotation * playerWaistPositionOffset;
