@@ -32,8 +32,8 @@ public class PatcherTests
     public void EquipAnchorsToTheRenderedHolder()
     {
         var otherPlayer = NewPlayer();
-        Assert.Same(localPlayer.localItemHolder, Holster(localPlayer, "Shotgun", 4).parentObject);
-        Assert.Same(otherPlayer.serverItemHolder, Holster(otherPlayer, "Shotgun", 4).parentObject);
+        Assert.Same(localPlayer.localItemHolder, Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).parentObject);
+        Assert.Same(otherPlayer.serverItemHolder, Holster(otherPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).parentObject);
     }
 
     [Fact]
@@ -42,7 +42,7 @@ public class PatcherTests
         var holder = localPlayer.localItemHolder;
         holder.position = new(1, 2, 3);
         holder.rotation = Quaternion.Euler(new(0, 90, 0));
-        var shotgun = Holster(localPlayer, "Shotgun", 4);
+        var shotgun = Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory);
         var flashlight = Holster(localPlayer, "Flashlight", 1);
         shotgun.LateUpdate();
         flashlight.LateUpdate();
@@ -54,10 +54,10 @@ public class PatcherTests
     [Fact]
     public void HolsteredWeaponShowsUnlessHidden()
     {
-        Assert.True(Holster(localPlayer, "Shotgun", 4).meshesEnabled);
+        Assert.True(Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).meshesEnabled);
         Assert.False(Holster(localPlayer, "Flashlight", 1).meshesEnabled);
         ConfigSettings.hideWeaponMeshHolstered.Value = true;
-        Assert.False(Holster(localPlayer, "Shotgun", 4).meshesEnabled);
+        Assert.False(Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).meshesEnabled);
         ConfigSettings.hideWeaponMeshHolstered.Value = false;
     }
 }
