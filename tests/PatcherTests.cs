@@ -17,6 +17,8 @@ public class PatcherTests
 
     private static PlayerControllerB localPlayer => PlayerPatcher.localPlayerController;
 
+    private static int reservedSlot => Plugin.shotgunInfo.indexInInventory;
+
     private static PlayerControllerB NewPlayer() => new() { ItemSlots = new GrabbableObject[5] };
 
     private static GrabbableObject Holster(PlayerControllerB player, string name, int slot)
@@ -32,8 +34,8 @@ public class PatcherTests
     public void EquipAnchorsToTheRenderedHolder()
     {
         var otherPlayer = NewPlayer();
-        Assert.Same(localPlayer.localItemHolder, Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).parentObject);
-        Assert.Same(otherPlayer.serverItemHolder, Holster(otherPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).parentObject);
+        Assert.Same(localPlayer.localItemHolder, Holster(localPlayer, "Shotgun", reservedSlot).parentObject);
+        Assert.Same(otherPlayer.serverItemHolder, Holster(otherPlayer, "Shotgun", reservedSlot).parentObject);
     }
 
     [Fact]
@@ -42,7 +44,7 @@ public class PatcherTests
         var holder = localPlayer.localItemHolder;
         holder.position = new(1, 2, 3);
         holder.rotation = Quaternion.Euler(new(0, 90, 0));
-        var shotgun = Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory);
+        var shotgun = Holster(localPlayer, "Shotgun", reservedSlot);
         var flashlight = Holster(localPlayer, "Flashlight", 1);
         shotgun.LateUpdate();
         flashlight.LateUpdate();
@@ -54,10 +56,10 @@ public class PatcherTests
     [Fact]
     public void HolsteredWeaponShowsUnlessHidden()
     {
-        Assert.True(Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).meshesEnabled);
+        Assert.True(Holster(localPlayer, "Shotgun", reservedSlot).meshesEnabled);
         Assert.False(Holster(localPlayer, "Flashlight", 1).meshesEnabled);
         ConfigSettings.hideWeaponMeshHolstered.Value = true;
-        Assert.False(Holster(localPlayer, "Shotgun", Plugin.shotgunInfo.indexInInventory).meshesEnabled);
+        Assert.False(Holster(localPlayer, "Shotgun", reservedSlot).meshesEnabled);
         ConfigSettings.hideWeaponMeshHolstered.Value = false;
     }
 }
