@@ -10,7 +10,7 @@ namespace ReservedWeaponSlot.Patches;
 internal static class Patcher
 {
     private static Vector3 playerWaistPositionOffset = new(0.26f, -0.05f, 0.20f);
-    private static Vector3 playerWaistRotationOffset = new(-105, 0f, 0f);
+    private static Vector3 playerWaistRotationOffset = new(-105f, 0f, 0f);
 
     public static PlayerControllerB localPlayerController => ReservedItemSlotCore.Patches.PlayerPatcher.localPlayerController;
 
